@@ -1,0 +1,139 @@
+using AngleSharp.Dom;
+using Microsoft.Web.WebView2.WinForms;
+using Obsalin.Columns;
+using Obsalin.Daos;
+using Obsalin.Pasarelas;
+using Obsalin.Repositories;
+using Obsalin.Rows;
+using Mapster;
+using Newtonsoft.Json;
+using Serenity;
+using Sunny.UI;
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Obsalin.Entities;
+using Obsalin.Forms;
+using Obsalin.Requests;
+using AngleSharp.Html.Parser;
+using System.Collections.Concurrent;
+using Obsalin.Enums;
+using Microsoft.Web.WebView2.Core;
+using Obsalin.Extensions;
+
+namespace Obsalin
+{
+    partial class FrmDomiportaPl
+    {
+        private async void FrmDomiportaPl_Load(object sender, EventArgs e)
+        {
+            this.Text = Session.Query.Name;
+            Category.Text = BaseConfig<CT>.Current.ReadyCollect;
+            LimitResults.Text = "1";
+            Progres.Minimum = 0;
+            Progres.Maximum = Session.Cfg.LimitRecordOfPages + (Session.Cfg.LimitRecordOfPages / 2);
+            BtnExportToExcel.Click += BtnExportToExcel_Click;
+            BtnAddList.Click += BtnAddList_Click;
+            BtnRefreshList.Click += BtnRefreshList_Click;
+
+            #region Browser
+            var uri = new Uri(Session.Query.FromUri);
+            this.Result = new AxScrape();
+            await this.Result.EnsureCoreWebView2Async();
+            Result.CoreWebView2.DOMContentLoaded += Result_DOMContentLoaded;
+
+            Browser = new AxBrowser(uri);
+            Browser.URLCompleted += Browser_URLCompleted;
+            Browser.URLFiltered += Browser_URLFiltered1;
+            Browser.URLProcessed += Browser_URLProcessed;
+            Browser.Top = 30;
+            Browser.Size = new Size(600, Session.ContHeight - Browser.Top + 10);
+
+            Result.Top = 30;
+            Result.Size = new Size(this.Width - 610, Session.ContHeight - BtnProses.Top + 10);
+            Result.Left = 610;
+            Result.Anchor = AnchorStyles.Right | AnchorStyles.Top;
+            #endregion
+
+            #region Label
+            BtnExportToExcel.Enabled = true;
+
+            BtnOtherOptions.Enabled = true;
+
+            BtnActions.Enabled = true;
+            #endregion
+
+            this.Controls.Add(Browser);
+            this.Controls.Add(Result);
+
+            SaveToList.SelectedIndexChanged += SaveToList_SelectedIndexChanged;
+            InitessialiseForm();
+            SetState();
+            if (Session.Cfg.EnableUrlFilter) InitializeFilter();
+
+            this.Browser.BrowserNavigating += Browser_NavigationStarting;
+            this.Browser.BrowserDocumentCompleted += Browser_NavigationCompleted;
+            if (!BackgroundWorker1.IsBusy)
+            {
+                // Start the asynchronous operation.
+                BackgroundWorker1.RunWorkerAsync();
+            }
+        }
+
+        private async void BtnRefreshList_Click(object sender, EventArgs e)
+        {
+            this.SaveToList.Nodes.Clear();
+            await this.SaveToList.AddPasarelaItems(this.Session.TenantId);
+            this.SaveToList.SelectedIndex = this.Session.SelItemValue;
+            this.SaveToList.ActiveExpandPlus();
+        }
+
+        private void BtnAddList_Click(object sender, EventArgs e)
+        {
+            var frm = new FrmGroupNames(Session);
+            if (frm.ShowDialog(this) == DialogResult.OK)
+                _ = this.SaveToList.AddPasarelaItems(this.Session.TenantId);
+
+            frm.Dispose();
+        }
+
+        private void SaveToList_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            var selLink = this.SaveToList.SelectedNode as UISelectNode;
+            if (selLink != null)
+            {
+                var ss = selLink.TagString.Split(Constants.sLine);
+                if (ss.Length == 2)
+                {
+
+                    Session.SelItemValue = int.Parse(ss[0]);
+                    Session.IsNational = ss[1] == Constants.sNational ? 1 : 0;
+                    InitializeProfile();
+                }
+            }
+        }
+
+        private void BackgroundCodeProgressBar_Increment()
+        {
+            if (this.Progres.Value < Progres.Maximum)
+            {
+                this.Progres.Value++;
+            }
+        }
+
+
+
+        private void Browser_NavigationStarting(object sender, NavigationEventArgs e)
+        {
+        }
+
+        private void Browser_NavigationCompleted(object sender, System.Windows.Forms.WebBrowserDocumentCompletedEventArgs e)
+        {
+
+        }
+
+
+    }
+}
