@@ -7,12 +7,8 @@ using AngleSharp.Html.Parser;
 using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using Serenity.Services;
-using Z.ExtensionMethods;
 using Obsalin.Shared.Classes;
-using Obsalin.Shared.Classes.Response;
 using Obsalin.Shared.Models.Entities;
-using ExecuteScriptResult = Obsalin.Shared.Classes.ExecuteScriptResult;
 
 
 namespace Obsalin;

@@ -1,10 +1,9 @@
+using Obsalin.Entities;
 using Obsalin.Shared;
-using Obsalin.Shared.Extension;
-using Obsalin.Shared.Service;
-using Obsalin.Shared.Validator.Rule;
-using Serenity.Services;
+using Obsalin.Shared.Models.Entities;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Obsalin
 {
@@ -57,6 +56,22 @@ namespace Obsalin
 
         public DateTime LastUpdate { get; set; }
 
+        public Account Query { get; set; }
+
+        public int ContHeight { get; set; }
+
+        public int TenantId { get; set; }
+
+        public int SelItemValue { get; set; }
+
+        public int IsNational { get; set; }
+
+        public List<Profile> Profils { get; set; }
+
+        public string ProfileId { get; set; }
+
+        public Profile SelectedProfile => Profils.FirstOrDefault();
+
 
         public AppSession(string code, string name, AppSettings cfg)
         {
@@ -80,6 +95,8 @@ namespace Obsalin
             Logs = new List<Log>();
             ListIds = new List<string>();
             ListIdsStr = new List<string>();
+            Profils = new List<Profile>();
+            ContHeight = 600;
 
             JmlInsert = 0;
             JmlUpdate = 0;

@@ -26,6 +26,10 @@ namespace Obsalin
 
         public string FilterUrls { get; set; }
 
+        public int LimitRecordOfPages { get; set; }
+
+        public bool EnableUrlFilter { get; set; }
+
         public AppSettings()
         {
             PhoneFormat = Module1.SERT("", 367936123);
@@ -40,6 +44,8 @@ namespace Obsalin
             IntervalDetailMin = 1;
             IntervalDetailMax = 5;
             FilterUrls = Module1.SERT("", 966545228);
+            LimitRecordOfPages = 50;
+            EnableUrlFilter = true;
         }
     }
 }

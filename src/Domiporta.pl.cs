@@ -6,8 +6,6 @@ using AngleSharp;
 using AngleSharp.Dom;
 using AngleSharp.Html.Parser;
 using Microsoft.Web.WebView2.Core;
-using Microsoft.Web.WebView2.DevTools.Dom;
-using Microsoft.Web.WebView2.DevToolsProtocolExtension;
 using Microsoft.Web.WebView2.WinForms;
 using Obsalin.Shared.Classes;
 

@@ -1,23 +1,18 @@
 using Newtonsoft.Json;
-using Serenity;
 using Sunny.UI;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Obsalin.Columns;
-using Obsalin.Daos;
 using Obsalin.Entities;
 using Obsalin.Forms;
-using Obsalin.Rows;
-using Mapster;
 using Obsalin.Pasarelas;
 using AngleSharp.Dom;
 using System.Threading;
-using Obsalin.Requests;
 using System.Linq;
+using System.Threading.Tasks;
+using Obsalin.Shared.Models.Entities;
 using AngleSharp.Html.Parser;
 using System.Collections.Concurrent;
-using Obsalin.Enums;
 using Microsoft.Web.WebView2.Core;
 using Obsalin.Repositories;
 using Obsalin.Extensions;
@@ -48,7 +43,27 @@ namespace Obsalin
         private UIComboTreeView SaveToList;
         private UISymbolButton BtnAddList;
         private UISymbolButton BtnRefreshList;
+        private const string sLastCategory = "Category";
 
+        public FrmDomiportaPl(Account account, dynamic frmMenu)
+        {
+            timerSaveSetting = new System.Timers.Timer(10000) { SynchronizingObject = this };
+            timerSaveToDb = new System.Timers.Timer(5000) { SynchronizingObject = this };
+            InitializeComponent();
+            Session = new AppSession(account.Code, account.Name, new AppSettings()) { Query = account, TenantId = account.TenantId };
+        }
+
+        public void Start() { }
+        public void ResetCount() { }
+        private void GetDetail() { }
+        private void SaveSession(bool isProcessing) { }
+        private void InitessialiseForm() { }
+        private Task<bool> GetNewProfile(int list, int national) { return Task.FromResult(false); }
+        private void BtnExportToExcel_Click(object sender, EventArgs e) { }
+        private void Result_DOMContentLoaded(object sender, CoreWebView2DOMContentLoadedEventArgs e) { }
+        private void Browser_URLCompleted(object sender, string url) { }
+        private void Browser_URLFiltered1(object sender, string url) { }
+        private void Browser_URLProcessed(object sender, string url) { }
 
 
         private void SetState()

@@ -1,11 +1,6 @@
 using AngleSharp;
 using Microsoft.Web.WebView2.Core;
 using Obsalin.Shared;
-using Obsalin.Shared.Cache;
-using Obsalin.Shared.Utils;
-using Obsalin.Shared.Win;
-using Obsalin.Shared.Win.Controls;
-using Serenity.Services;
 using Sunny.UI;
 using System.CodeDom;
 using System.CodeDom.Compiler;

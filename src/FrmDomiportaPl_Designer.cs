@@ -1,13 +1,8 @@
 using AngleSharp.Dom;
 using Microsoft.Web.WebView2.WinForms;
-using Obsalin.Columns;
-using Obsalin.Daos;
 using Obsalin.Pasarelas;
 using Obsalin.Repositories;
-using Obsalin.Rows;
-using Mapster;
 using Newtonsoft.Json;
-using Serenity;
 using Sunny.UI;
 using System;
 using System.ComponentModel;
@@ -16,10 +11,8 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Obsalin.Entities;
 using Obsalin.Forms;
-using Obsalin.Requests;
 using AngleSharp.Html.Parser;
 using System.Collections.Concurrent;
-using Obsalin.Enums;
 using Microsoft.Web.WebView2.Core;
 using Obsalin.Extensions;
 
@@ -27,6 +20,35 @@ namespace Obsalin
 {
     partial class FrmDomiportaPl
     {
+        private BackgroundWorker BackgroundWorker1;
+
+        private void InitializeComponent()
+        {
+            Category = new UIComboBox { Left = 4, Width = 150 };
+            LimitResults = new UITextBox { Left = 158, Width = 50 };
+            BtnProses = new UIButton { Left = 212, Width = 80, Text = BaseConfig<CT>.Current.Start };
+            Progres = new UIProcessBar { Left = 296, Width = 150, Visible = false };
+            Waiting = new UIProgressIndicator { Left = 450, Width = 40, Visible = false };
+            BtnContinue = new UIButton { Left = 494, Width = 80, Text = "Continue", Visible = false };
+            SaveToList = new UIComboTreeView { Left = 578, Width = 180 };
+            BtnAddList = new UISymbolButton { Left = 762, Width = 70, Text = "Add list" };
+            BtnRefreshList = new UISymbolButton { Left = 836, Width = 70, Text = "Refresh" };
+            BtnOtherOptions = new UIButton { Left = 910, Width = 80, Text = BaseConfig<CT>.Current.Options };
+            BtnActions = new UIButton { Left = 994, Width = 80, Text = "Actions" };
+            BtnExportToExcel = new UIButton { Left = 1078, Width = 80, Text = "Export", Visible = false };
+            TimerWaiting = new System.Windows.Forms.Timer();
+            BackgroundWorker1 = new BackgroundWorker();
+
+            foreach (Control c in new Control[] { Category, LimitResults, BtnProses, Progres, Waiting, BtnContinue, SaveToList, BtnAddList, BtnRefreshList, BtnOtherOptions, BtnActions, BtnExportToExcel })
+            {
+                c.Top = 2;
+                c.Height = 26;
+                Controls.Add(c);
+            }
+            ClientSize = new Size(1260, 660);
+            Load += FrmDomiportaPl_Load;
+        }
+
         private async void FrmDomiportaPl_Load(object sender, EventArgs e)
         {
             this.Text = Session.Query.Name;
