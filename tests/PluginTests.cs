@@ -24,7 +24,6 @@ public class PluginTests
             var plugin = Ui.Plugin();
             var form = plugin.FrmPlugin;
             Assert.Same(plugin.PluginForm(), form.Parent);
-            Ui.Until(() => Ui.Field<AxBrowser>(form, "Browser") != null);
             Assert.Equal("Test list", form.Text);
             var browser = Ui.Field<AxBrowser>(form, "Browser");
             Ui.Until(() => browser.CoreWebView2.Source == Ui.Page("list1.html"));

@@ -6,6 +6,7 @@ using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Obsalin;
+using Obsalin.Forms;
 using Obsalin.Shared.Models.Entities;
 using Xunit;
 
@@ -63,13 +64,47 @@ static class Ui
         return new Uri(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pages", name)).AbsoluteUri;
     }
 
-    /// <summary>The plug-in as the host builds it, for a new account on the list page, its frame shown.</summary>
-    public static AppPlugin Plugin(string page = "list1.html")
+    public static void Pump(int milliseconds)
     {
-        var account = new Account { Id = Environment.TickCount, Code = "T", Name = "Test list", FromUri = Page(page), TenantId = Environment.TickCount };
-        var plugin = new AppPlugin(account, null);
+        var watch = Stopwatch.StartNew();
+        Until(() => watch.ElapsedMilliseconds >= milliseconds);
+    }
+
+    private static readonly Random Ids = new Random();
+
+    public static Account NewAccount()
+    {
+        return new Account { Id = Ids.Next(), Code = "T", Name = "Test list", FromUri = Page("list1.html"), TenantId = Ids.Next() };
+    }
+
+    /// <summary>The plug-in as the host builds it, its waits at 0, its frame shown and its form loaded.</summary>
+    public static AppPlugin Plugin(Account account = null, Action<AppSession> prepare = null)
+    {
+        var plugin = new AppPlugin(account ?? NewAccount(), null);
+        var cfg = Session(plugin).Cfg;
+        cfg.IntervalListMin = cfg.IntervalListMax = cfg.IntervalNextPageMin = cfg.IntervalNextPageMax = cfg.IntervalDetailMin = cfg.IntervalDetailMax = 0;
+        prepare?.Invoke(Session(plugin));
         plugin.PluginForm().Show();
+        Until(() => Field<AxBrowser>(plugin.FrmPlugin, "Browser") != null);
         return plugin;
+    }
+
+    public static AppSession Session(AppPlugin plugin)
+    {
+        return Field<AppSession>(plugin.FrmPlugin, "Session");
+    }
+
+    /// <summary>Starts a run of at most limit leads and waits for its end.</summary>
+    public static void Collect(AppPlugin plugin, int limit)
+    {
+        Field<TextBox>(plugin.FrmPlugin, "LimitResults").Text = limit.ToString();
+        plugin.Start().Wait();
+        Until(() => !Session(plugin).IsProcessing);
+    }
+
+    public static object Call(object owner, string method, params object[] args)
+    {
+        return owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
     }
 
     public static T Field<T>(object owner, string name)
