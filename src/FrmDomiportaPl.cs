@@ -100,6 +100,14 @@ namespace Obsalin
 
         public void ResetCount() { }
 
+        private void BtnOtherOptions_Click(object sender, EventArgs e)
+        {
+            using (var frm = new FrmIndonetworkCoIdSetting(Session))
+            {
+                if (frm.ShowDialog(this) == DialogResult.OK) SaveSession(false);
+            }
+        }
+
         /// <summary>Visits the next target; with none left, the next list page, until TargetLimit leads are kept.</summary>
         private async void GetDetail()
         {

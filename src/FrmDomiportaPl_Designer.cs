@@ -48,6 +48,7 @@ namespace Obsalin
             ClientSize = new Size(1260, 660);
             Load += FrmDomiportaPl_Load;
             BtnProses.Click += BtnProses_Click;
+            BtnOtherOptions.Click += BtnOtherOptions_Click;
         }
 
         private async void FrmDomiportaPl_Load(object sender, EventArgs e)
