@@ -63,6 +63,7 @@ namespace Obsalin
             timerSaveSetting = new System.Timers.Timer(10000) { SynchronizingObject = this };
             timerSaveToDb = new System.Timers.Timer(5000) { SynchronizingObject = this };
             timerSaveSetting.Elapsed += (s, e) => SaveSession(true);
+            timerSaveToDb.Elapsed += (s, e) => SaveToDb();
             InitializeComponent();
             var file = SessionFile(account);
             Session = File.Exists(file)
@@ -98,7 +99,12 @@ namespace Obsalin
             else Start();
         }
 
-        public void ResetCount() { }
+        public void ResetCount()
+        {
+            Session.JmlInsert = 0;
+            Session.JmlUpdate = 0;
+            Session.JmlIgnored = 0;
+        }
 
         private void BtnOtherOptions_Click(object sender, EventArgs e)
         {
@@ -193,11 +199,30 @@ namespace Obsalin
 
         private void InitessialiseForm()
         {
+            BtnRefreshList_Click(this, EventArgs.Empty);
             Result.Datas = Session.Results;
             BtnExportToExcel.Visible = Result.Datas.Count > 0;
         }
 
-        private Task<bool> GetNewProfile(int list, int national) { return Task.FromResult(false); }
+        private Task<bool> GetNewProfile(int list, int national)
+        {
+            var profile = ProfilesRepository.GetNew(list, national);
+            if (profile == null) return Task.FromResult(false);
+            Session.Profils.Add(profile);
+            return Task.FromResult(true);
+        }
+
+        /// <summary>Saves the leads not yet saved into the selected list, counting new ones and updated ones.</summary>
+        private void SaveToDb()
+        {
+            if (SaveToList.SelectedNode == null) return;
+            foreach (var lead in Result.Datas.Where(l => !l.IsSaved))
+            {
+                if (PasarelasRepository.SaveLead(Session.TenantId, Session.SelItemValue, lead)) Session.JmlInsert++;
+                else Session.JmlUpdate++;
+                lead.IsSaved = true;
+            }
+        }
 
         private void BtnExportToExcel_Click(object sender, EventArgs e)
         {
@@ -264,6 +289,7 @@ namespace Obsalin
             timerSaveSetting.Enabled = false;
             timerSaveToDb.Enabled = false;
             Session.LastUpdate = DateTime.Now;
+            SaveToDb();
             SaveSession(false);
         }
         private void ShowWaiting()

@@ -18,6 +18,7 @@ namespace Obsalin.Forms
             ClientSize = new System.Drawing.Size(330, 110);
             Controls.Add(new UILabel { Left = 10, Top = 10, Width = 300, Text = "List name" });
             Controls.Add(GroupName);
+            ActiveControl = GroupName;
             btnOK.Click += btnOK_Click;
         }
 
