@@ -235,7 +235,7 @@ namespace Obsalin
         /// <summary>A header row, then a row per lead, every field quoted, in UTF-8 with a BOM so that Excel reads it.</summary>
         private void ExportToExcel(string file)
         {
-            var rows = Result.Datas.Select(d => string.Join(",", new[] { d.Name, d.Phone, d.Address, d.Url }.Select(v => "\"" + (v ?? "").Replace("\"", "\"\"") + "\"")));
+            var rows = Result.Datas.Select(d => string.Join(",", new[] { d.Name, d.Phone, d.Address, d.Url }.Select(v => "\"" + v.Replace("\"", "\"\"") + "\"")));
             File.WriteAllLines(file, new[] { "Name,Phone,Address,Url" }.Concat(rows), new UTF8Encoding(true));
         }
 
