@@ -21,17 +21,11 @@ public class ListTests
             var plugin = Ui.Plugin();
             foreach (var name in new[] { "Buyers", "Sellers" })
             {
-                EventHandler idle = null;
-                idle = (s, e) =>
+                Ui.WithDialog<FrmGroupNames>(() => Click(plugin, "BtnAddList"), dialog =>
                 {
-                    var dialog = Application.OpenForms.OfType<FrmGroupNames>().FirstOrDefault(f => f.Visible);
-                    if (dialog == null) return;
-                    Application.Idle -= idle;
                     Ui.Field<TextBox>(dialog, "GroupName").Text = name;
                     Ui.Field<Button>(dialog, "btnOK").PerformClick();
-                };
-                Application.Idle += idle;
-                Click(plugin, "BtnAddList");
+                });
             }
             PasarelasRepository.GetAll(plugin.Account.TenantId)[1].IsNational = true;
             Click(plugin, "BtnRefreshList");

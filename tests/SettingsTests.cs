@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Obsalin;
@@ -11,16 +10,7 @@ public class SettingsTests
     /// <summary>Clicks BtnOtherOptions and, once the dialog shows, lets act work it.</summary>
     private static void WithDialog(AppPlugin plugin, Action<FrmIndonetworkCoIdSetting> act)
     {
-        EventHandler idle = null;
-        idle = (s, e) =>
-        {
-            var dialog = Application.OpenForms.OfType<FrmIndonetworkCoIdSetting>().FirstOrDefault(f => f.Visible);
-            if (dialog == null) return;
-            Application.Idle -= idle;
-            act(dialog);
-        };
-        Application.Idle += idle;
-        Ui.Field<Button>(plugin.FrmPlugin, "BtnOtherOptions").PerformClick();
+        Ui.WithDialog(() => Ui.Field<Button>(plugin.FrmPlugin, "BtnOtherOptions").PerformClick(), act);
     }
 
     private static TextBox Box(Form dialog, string name) => Ui.Field<TextBox>(dialog, name);

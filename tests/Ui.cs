@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -100,6 +101,21 @@ static class Ui
         Field<TextBox>(plugin.FrmPlugin, "LimitResults").Text = limit.ToString();
         plugin.Start().Wait();
         Until(() => !Session(plugin).IsProcessing);
+    }
+
+    /// <summary>Once a dialog of type T shows (inside the modal loop that open starts), lets act work it.</summary>
+    public static void WithDialog<T>(Action open, Action<T> act) where T : Form
+    {
+        EventHandler idle = null;
+        idle = (s, e) =>
+        {
+            var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+            if (dialog == null) return;
+            Application.Idle -= idle;
+            act(dialog);
+        };
+        Application.Idle += idle;
+        open();
     }
 
     public static object Call(object owner, string method, params object[] args)
