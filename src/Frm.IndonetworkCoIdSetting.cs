@@ -57,7 +57,8 @@ namespace Obsalin
             ClientSize = new System.Drawing.Size(560, 480);
 
             Load += FrmIndonetworkCoIdSetting_Load;
-            btnOK.Click += btnOK_Click;
+            // OK's work runs as the dialog closes with OK (Mono closes it before OK's Click handlers), so a refused value keeps it open.
+            FormClosing += (s, e) => { if (DialogResult != DialogResult.OK) return; btnOK_Click(s, e); e.Cancel = DialogResult == DialogResult.None; };
             BtnReset.Click += BtnReset_Click;
             PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;

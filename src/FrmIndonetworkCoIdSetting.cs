@@ -106,22 +106,24 @@ namespace Obsalin
                 if (StringHelper.Right(FilterUrls.Text, 1) == "ଐ") FilterUrls.Text = StringHelper.Left(FilterUrls.Text, FilterUrls.Text.Length - 1);
 
                 step = 3;
+                var intervals = new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax }.Select(t => Convert.ToInt32(t.Text)).ToArray();
 
                 Session.Cfg.Username = Username.Text;
                 Session.Cfg.Password = Password.Text.EncryptRSA("");
                 Session.Cfg.IsSaveOnlyHasPhone = IsSaveOnlyHasPhone.Checked;
-                Session.Cfg.IntervalListMin = Convert.ToInt32(IntervalListMin.Text);
-                Session.Cfg.IntervalListMax = Convert.ToInt32(IntervalListMax.Text);
-                Session.Cfg.IntervalNextPageMin = Convert.ToInt32(IntervalNextPageMin.Text);
-                Session.Cfg.IntervalNextPageMax = Convert.ToInt32(IntervalNextPageMax.Text);
-                Session.Cfg.IntervalDetailMin = Convert.ToInt32(IntervalDetailMin.Text);
-                Session.Cfg.IntervalDetailMax = Convert.ToInt32(IntervalDetailMax.Text);
+                Session.Cfg.IntervalListMin = intervals[0];
+                Session.Cfg.IntervalListMax = intervals[1];
+                Session.Cfg.IntervalNextPageMin = intervals[2];
+                Session.Cfg.IntervalNextPageMax = intervals[3];
+                Session.Cfg.IntervalDetailMin = intervals[4];
+                Session.Cfg.IntervalDetailMax = intervals[5];
                 Session.Cfg.FilterUrls = FilterUrls.Text;
 
                 Session.LastUpdate = DateTime.Now;
             }
             catch (Exception ex) 
             { 
+                DialogResult = DialogResult.None;
                 App.Debug("Ƴ" + step.ToString() + "🯿" + ex.Message, "\uE26D\uE24A\uE242\uE24B");
             }
         }

@@ -60,22 +60,29 @@ public class SettingsTests
     }
 
     [Fact]
-    public void ANonNumberIntervalLeavesTheEarlierIntervals()
+    public void ANonNumberIntervalKeepsTheDialogOpenAndStoresNothing()
     {
         Ui.Run(() =>
         {
             var plugin = Ui.Plugin(prepare: s => s.Cfg.IntervalListMax = 4);
+            var closedByOk = true;
             WithDialog(plugin, d =>
             {
+                var closed = false;
+                d.FormClosed += (s, e) => closed = true;
+                Box(d, "Username").Text = "agent";
                 Box(d, "IntervalListMin").Text = "3";
                 Box(d, "IntervalListMax").Text = "x";
                 Ok(d);
+                closedByOk = closed;
+                d.Close();
             });
 
             var cfg = Ui.Session(plugin).Cfg;
-            Assert.Equal(3, cfg.IntervalListMin);
+            Assert.False(closedByOk);
+            Assert.Equal(new AppSettings().Username, cfg.Username);
+            Assert.Equal(0, cfg.IntervalListMin);
             Assert.Equal(4, cfg.IntervalListMax);
-            Assert.Equal(0, cfg.IntervalDetailMax);
             plugin.Stop();
         });
     }
