@@ -119,7 +119,7 @@ namespace Obsalin
                 Session.Cfg.IntervalDetailMax = intervals[5];
                 Session.Cfg.FilterUrls = FilterUrls.Text;
 
-                Session.LastUpdate = DateTime.Now;
+                Session.LastUpdate = DateTime.UtcNow;
             }
             catch (Exception ex) 
             { 
