@@ -70,7 +70,7 @@ namespace Obsalin
 
             Browser = new AxBrowser(uri);
             Browser.URLCompleted += Browser_URLCompleted;
-            Browser.URLFiltered += Browser_URLFiltered1;
+            Browser.URLFiltered += Browser_URLFiltered;
             Browser.URLProcessed += Browser_URLProcessed;
             Browser.Top = 30;
             Browser.Size = new Size(600, Session.ContHeight - Browser.Top + 10);
@@ -93,7 +93,7 @@ namespace Obsalin
             this.Controls.Add(Result);
 
             SaveToList.SelectedIndexChanged += SaveToList_SelectedIndexChanged;
-            InitessialiseForm();
+            InitializeForm();
             SetState();
             if (Session.Cfg.EnableUrlFilter) InitializeFilter();
 
@@ -139,7 +139,7 @@ namespace Obsalin
             }
         }
 
-        private void BackgroundCodeProgressBar_Increment()
+        private void IncrementProgress()
         {
             if (this.Progres.Value < Progres.Maximum)
             {

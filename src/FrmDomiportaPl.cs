@@ -158,7 +158,7 @@ namespace Obsalin
             CurrentTarget.IsDone = true;
             if (IsKept(lead)) Result.Datas.Add(lead);
             else Session.JmlIgnored++;
-            BackgroundCodeProgressBar_Increment();
+            IncrementProgress();
             await Wait(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax);
             GetDetail();
         }
@@ -197,7 +197,7 @@ namespace Obsalin
             File.WriteAllText(file, JsonConvert.SerializeObject(Session, Formatting.Indented));
         }
 
-        private void InitessialiseForm()
+        private void InitializeForm()
         {
             BtnRefreshList_Click(this, EventArgs.Empty);
             Result.Datas = Session.Results;
@@ -239,7 +239,7 @@ namespace Obsalin
             File.WriteAllLines(file, new[] { "Name,Phone,Address,Url" }.Concat(rows), new UTF8Encoding(true));
         }
 
-        private void Browser_URLFiltered1(object sender, string url)
+        private void Browser_URLFiltered(object sender, string url)
         {
             Session.Logs.Add(new Log { Url = url });
         }
@@ -292,7 +292,7 @@ namespace Obsalin
             SaveToDb();
             SaveSession(false);
         }
-        private void ShowWaiting()
+        private void HideWaiting()
         {
             this.TimerWaiting.Stop();
             this.Waiting.Visible = false;
@@ -325,7 +325,7 @@ namespace Obsalin
         }
 
 
-        private void AddProccess()
+        private void AddProgress()
         {
             var v = Progres.Value + 1;
             Progres.Value = v;
