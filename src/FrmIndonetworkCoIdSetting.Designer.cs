@@ -11,11 +11,11 @@ namespace Obsalin
     {
         private void InitializeComponent()
         {
-            Tab1 = new UITabControl { Dock = DockStyle.Fill };
+            Tabs = new UITabControl { Dock = DockStyle.Fill };
             TabOptions = new TabPage();
             TabFilters = new TabPage();
-            Tab1.TabPages.Add(TabOptions);
-            Tab1.TabPages.Add(TabFilters);
+            Tabs.TabPages.Add(TabOptions);
+            Tabs.TabPages.Add(TabFilters);
 
             LblLogin = Put(TabOptions, new UILabel(), 10, 10, 300);
             LblUsername = Put(TabOptions, new UILabel(), 10, 40, 115);
@@ -33,17 +33,17 @@ namespace Obsalin
             LblInterval = Put(TabOptions, new UILabel(), 10, 255, 300);
             LblIntervalList = Put(TabOptions, new UILabel(), 10, 285, 115);
             IntervalListMin = Put(TabOptions, new UITextBox(), 130, 285, 50);
-            uiLabel11 = Put(TabOptions, new UILabel { Text = "-" }, 185, 285, 15);
+            LblIntervalListDash = Put(TabOptions, new UILabel { Text = "-" }, 185, 285, 15);
             IntervalListMax = Put(TabOptions, new UITextBox(), 205, 285, 50);
             LblSecond1 = Put(TabOptions, new UILabel(), 260, 285, 100);
             LblIntervalNextPage = Put(TabOptions, new UILabel(), 10, 315, 115);
             IntervalNextPageMin = Put(TabOptions, new UITextBox(), 130, 315, 50);
-            uiLabel7 = Put(TabOptions, new UILabel { Text = "-" }, 185, 315, 15);
+            LblIntervalNextPageDash = Put(TabOptions, new UILabel { Text = "-" }, 185, 315, 15);
             IntervalNextPageMax = Put(TabOptions, new UITextBox(), 205, 315, 50);
             LblSecond2 = Put(TabOptions, new UILabel(), 260, 315, 100);
             LblIntervalDetail = Put(TabOptions, new UILabel(), 10, 345, 115);
             IntervalDetailMin = Put(TabOptions, new UITextBox(), 130, 345, 50);
-            uiLabel1 = Put(TabOptions, new UILabel { Text = "-" }, 185, 345, 15);
+            LblIntervalDetailDash = Put(TabOptions, new UILabel { Text = "-" }, 185, 345, 15);
             IntervalDetailMax = Put(TabOptions, new UITextBox(), 205, 345, 50);
             LblSecond3 = Put(TabOptions, new UILabel(), 260, 345, 100);
             BtnReset = Put(TabOptions, new UISymbolButton(), 10, 378, 160);
@@ -52,8 +52,8 @@ namespace Obsalin
             FilterUrls = Put(TabFilters, new UITextBox { Multiline = true, ScrollBars = ScrollBars.Vertical }, 10, 35, 500);
             FilterUrls.Height = 250;
 
-            Controls.Add(Tab1);
-            Tab1.BringToFront();
+            Controls.Add(Tabs);
+            Tabs.BringToFront();
             ClientSize = new System.Drawing.Size(560, 480);
 
             Load += FrmIndonetworkCoIdSetting_Load;

@@ -11,10 +11,10 @@ namespace Obsalin
     public partial class FrmIndonetworkCoIdSetting : UIEditForm
     {
         AppSession Session;
-        bool SdhInit = false;
+        bool IsInitialized = false;
 
         private IContainer components = null;
-        private UITabControl Tab1;
+        private UITabControl Tabs;
         private TabPage TabOptions;
         private TabPage TabFilters;
         private UITextBox FilterUrls;
@@ -22,14 +22,14 @@ namespace Obsalin
         private UILabel LblSecond1;
         private UITextBox IntervalListMin;
         private UILabel LblIntervalList;
-        private UILabel uiLabel11;
+        private UILabel LblIntervalListDash;
         private UITextBox IntervalListMax;
-        private UILabel uiLabel7;
+        private UILabel LblIntervalNextPageDash;
         private UITextBox IntervalNextPageMax;
         private UILabel LblSecond2;
         private UITextBox IntervalNextPageMin;
         private UILabel LblIntervalNextPage;
-        private UILabel uiLabel1;
+        private UILabel LblIntervalDetailDash;
         private UITextBox IntervalDetailMax;
         private UILabel LblSecond3;
         private UITextBox IntervalDetailMin;
@@ -65,13 +65,13 @@ namespace Obsalin
         private void PhoneFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
             Session.Cfg.PhoneFormat = PhoneFormat.Text;
-            if(SdhInit) SetFilterPhoneInitial();
+            if(IsInitialized) SetFilterPhoneInitial();
         }
 
         private void FrmIndonetworkCoIdSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
-            SdhInit = true;
+            IsInitialized = true;
             SetFilterPhoneInitial();
         }
 
@@ -130,7 +130,7 @@ namespace Obsalin
 
         private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)
         {
-            if(SdhInit) SetFilterPhoneInitial();
+            if(IsInitialized) SetFilterPhoneInitial();
         }
         public void SetCfg(AppSettings cfg)
         {
