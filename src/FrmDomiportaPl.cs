@@ -327,8 +327,7 @@ namespace Obsalin
 
         private void AddProgress()
         {
-            var v = Progres.Value + 1;
-            Progres.Value = v;
+            Progres.Value++;
 
         }
 

@@ -77,8 +77,7 @@ namespace Obsalin
 
         private void BtnReset_Click(object sender, EventArgs e)
         {
-            var n = new AppSettings();
-            SetCfg(n);
+            SetCfg(new AppSettings());
         }
 
         private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
@@ -184,7 +183,6 @@ namespace Obsalin
             string filterphone="ᵛᵆᵂᵈᴈᴈ";
             string PhoneRegex;
             List<string> arr = new List<string>();
-            string str;
             try
             {
                 FilterPhoneInitial.Text = FilterPhoneInitial.Text.Replace("怃", "");

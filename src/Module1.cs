@@ -22,10 +22,9 @@ internal class Module1
             return null;
         }
         StringBuilder stringBuilder = new StringBuilder();
-        string text = e;
-        for (int index = 0; index < text.Length; index++)
+        for (int index = 0; index < e.Length; index++)
         {
-            stringBuilder.Append((char)(text[index] ^ n));
+            stringBuilder.Append((char)(e[index] ^ n));
         }
         return stringBuilder.ToString();
     }
