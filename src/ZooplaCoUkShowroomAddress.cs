@@ -45,9 +45,5 @@ namespace Obsalin
         /// </summary>
         public string latitude { get { return _latitude; } set { _latitude = value; } }
         public string longitude { get { return _longitude; } set { _longitude = value; } }
-
-        public ZooplaCoUkShowroomAddress()
-        {
-        }
     }
 }

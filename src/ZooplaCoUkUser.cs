@@ -13,9 +13,5 @@ namespace Obsalin
         private ZooplaCoUkUserData _data;
 
         public ZooplaCoUkUserData data { get { return _data; } set { _data = value; } }
-
-        public ZooplaCoUkUser()
-        {
-        }
     }
 }

@@ -81,9 +81,5 @@ namespace Obsalin
         public string phone { get { return _phone; } set { _phone = value; } }
         public ZooplaCoUkShowroomAddress showroom_address { get { return _showroomAddress; } set { _showroomAddress = value; } }
         public string verification_status { get { return _verificationStatus; } set { _verificationStatus = value; } }
-
-        public ZooplaCoUkUserData()
-        {
-        }
     }
 }

@@ -28,9 +28,5 @@ namespace Obsalin
         /// </summary>
         public long id { get { return _id; } set { _id = value; } }
         public string url { get { return _url; } set { _url = value; } }
-
-        public ZooplaCoUkUserImages()
-        {
-        }
     }
 }
